@@ -25,10 +25,16 @@ public class PlayerControl : MonoBehaviour
         GameManager.Instance.RegisterNotification(GameEvent.Resume, ResumeGameEvent);
 
         EasyButton.On_ButtonDown += ControlButton;
+        EasyJoystick.On_JoystickTap += EasyJoystick_On_JoystickTap;
 
         // Read on every enable, so a changed sensitivity setting applies the next time this
         // component is enabled.
         moveControlSpeed = UserInfo.GetFloat("MouseSensitive");
+    }
+
+    void OnDisable(){
+        EasyButton.On_ButtonDown -= ControlButton;
+        EasyJoystick.On_JoystickTap -= EasyJoystick_On_JoystickTap;
     }
 
     void EasyJoystick_On_JoystickTap(MovingJoystick move){
