@@ -53,8 +53,9 @@ public class Tests{
 
 	[Fact]
 	public void SensitivityIsReadWhenPlayerControlIsEnabled(){
-		Assert.EndsWith(Playing, scene.Frame());
 		Assert.Contains("speed: 2.5", Run("sensitivity 2.5"));
+		Assert.Contains("Bond", Run("touch Zoom"));
+		Assert.Contains("Normal", Run("tap"));
 		Run("sensitivity 1");
 	}
 
