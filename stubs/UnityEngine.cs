@@ -22,7 +22,7 @@ namespace UnityEngine{
 		// Adds the types named by [RequireComponent] first, then runs the new component's Awake and OnEnable.
 		public Component AddComponent(Type type){
 			foreach(RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true)){
-				Copy(required.type);
+				Require(required.type);
 			}
 			Component component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
@@ -47,7 +47,7 @@ namespace UnityEngine{
 			}
 		}
 
-		void Copy(Type type){
+		void Require(Type type){
 			if(null == components.Find(type.IsInstanceOfType)){
 				AddComponent(type);
 			}
@@ -56,7 +56,7 @@ namespace UnityEngine{
 		// For the pool: copies the name, tag and component types.
 		public static GameObject Instantiate(GameObject original){
 			GameObject copy = new GameObject(original.name){ tag = original.tag };
-			original.components.ForEach(component => copy.Copy(component.GetType()));
+			original.components.ForEach(component => copy.Require(component.GetType()));
 			return copy;
 		}
 	}
