@@ -38,8 +38,7 @@ public class PlayerControl : MonoBehaviour
     }
 
     void EasyJoystick_On_JoystickTap(MovingJoystick move){
-        CameraManager.CameraType cameraType = CameraManager.instance.CurrentCameraType;
-        cameraType = CameraManager.instance.CurrentCameraType == CameraManager.CameraType.Normal ? 
+        CameraManager.CameraType cameraType = CameraManager.instance.CurrentCameraType == CameraManager.CameraType.Normal ? 
                                                     CameraManager.CameraType.Bond : CameraManager.CameraType.Normal;
         CameraManager.instance.ActiveCamera(cameraType);
     }
@@ -80,9 +79,8 @@ public class PlayerControl : MonoBehaviour
     }
     // Zoom camera
     public void ZoomCamera(){
-        CameraManager.CameraType cameraType = CameraManager.instance.CurrentCameraType;
         // Any camera type other than Normal switches back to Normal.
-        cameraType = CameraManager.instance.CurrentCameraType == CameraManager.CameraType.Normal ? 
+        CameraManager.CameraType cameraType = CameraManager.instance.CurrentCameraType == CameraManager.CameraType.Normal ? 
                                                     CameraManager.CameraType.Bond : CameraManager.CameraType.Normal;
         CameraManager.instance.ActiveCamera(cameraType);
     }
