@@ -66,7 +66,7 @@ public class Scene{
 				break;
 			case "enemy": Find("DeadZone").SendMessage("OnTriggerEnter", EnemyPool.Instance.Spawn(EnemyPrefab.Enemy).gameObject.GetComponent<Collider>()); break;
 			case "other": Find("DeadZone").SendMessage("OnTriggerEnter", new GameObject("Rock").AddComponent<BoxCollider>()); break;
-			case "blood": GunPool.instance.SpawnBoolhit(Vector3.zero, Quaternion.identity); break;
+			case "blood": GunPool.instance.SpawnBloodHit(Vector3.zero, Quaternion.identity); break;
 			case "resume": GameManager.Instance.Resume(); break;
 			case "sensitivity":
 				// Saved as in an options menu, which re-enables PlayerControl.

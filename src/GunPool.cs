@@ -15,7 +15,7 @@ public class GunPool : GamePool {
 		instance = this;
 	}
 
-	public Transform SpawnBoolhit(Vector3 pos, Quaternion rot, float leftTime = 0){
+	public Transform SpawnBloodHit(Vector3 pos, Quaternion rot, float leftTime = 0){
 		if(null != bloodHits && bloodHits.Length > 0){
 			// The integer Random.Range excludes its upper bound, so three entries give an index
 			// from 0 to 2. An empty or missing list returns null.

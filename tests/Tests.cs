@@ -76,7 +76,7 @@ public class Tests{
 		Assert.Matches("BloodHit1.*BloodHit2|BloodHit2.*BloodHit1", scene.Frame());
 		guns.Spawned().ForEach(hit => guns.Despawn(hit, 0));
 		GunPool.instance.bloodHits = null;
-		Assert.Null(GunPool.instance.SpawnBoolhit(Vector3.zero, Quaternion.identity));
+		Assert.Null(GunPool.instance.SpawnBloodHit(Vector3.zero, Quaternion.identity));
 		GunPool.instance.bloodHits = new[]{ "BloodHit1", "BloodHit2" };
 	}
 
