@@ -10,7 +10,7 @@ namespace GooglePlayGames
         {
             // The editor cannot reach the services, so every non-editor build gets the Android
             // client.
-            return (!Application.isEditor) ? new AndroidClient() : new DummyClient();
+            return !Application.isEditor ? new AndroidClient() : new DummyClient();
         }
     }
 }
